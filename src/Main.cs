@@ -395,6 +395,7 @@ namespace TiltManager
 		        // The shorter interval means the closing tick comes about 3 s after the power-off
 		        // command is sent.
 		        tmInit.Interval = 3000;
+		        tmInit.Start();
 		        _nmeaReader.Send("SET,DEVICE.POWEROFF");
 		        _initStatus = InitStatus.PowerOff;
 	        }

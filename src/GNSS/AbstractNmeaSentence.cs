@@ -68,6 +68,14 @@ namespace TiltManager.GNSS
         }
 
         /// <summary>
+        /// Reads a number written with a dot; an empty field, as sent without a fix, gives NaN.
+        /// </summary>
+        public double ParseDouble(string value)
+        {
+            return value.Length == 0 ? double.NaN : Convert.ToDouble(value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
         /// The sentence carries only the time, so today's UTC date is used. A fix from just before
         /// midnight read after midnight lands on the wrong day.
         /// </summary>

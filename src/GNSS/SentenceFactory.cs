@@ -92,10 +92,12 @@ internal static class SentenceFactory {
 	/// Table-driven CRC8 starting from 0xFF; the shift by 8 keeps crc within 0..255 after each
 	/// step, so the result compares directly to the parsed hex value.
 	/// </summary>
-	private static bool ValidateCrc8(byte[] bytes, int checksum) {
+	public static int ComputeCrc8(byte[] bytes) {
 		int crc = 0xff;
 		for (int i = 0; i < bytes.Length; i++)
 			crc = _crc8Table[(crc ^ bytes[i]) & 0xff] ^ (crc >> 8);
-		return crc == checksum;
+		return crc;
 	}
+
+	private static bool ValidateCrc8(byte[] bytes, int checksum) => checksum == ComputeCrc8(bytes);
 }
