@@ -65,9 +65,10 @@ namespace TiltManager
             cbOutputComPort.DataSource = list.Where(p => !p.Bluetooth).ToList();
 
             // Every binding writes back on each change (OnPropertyChanged), so Settings always
-            // mirrors the controls. Save then persists whatever is shown.
+            // mirrors the controls. Save then persists whatever is shown. A port combo with no
+            // selection stores null, as the settings hold a missing port.
             var setCbOutboundPort = new Binding("SelectedValue", Settings, "OutboundPort", true,
-                DataSourceUpdateMode.OnPropertyChanged);
+                DataSourceUpdateMode.OnPropertyChanged) { DataSourceNullValue = null };
             cbOutboundPort.DataBindings.Add(setCbOutboundPort);
 
             var setCbOutboundBaudRate = new Binding("Text", Settings, "OutboundBaudRate", true,
@@ -75,12 +76,17 @@ namespace TiltManager
             cbOutboundBaudRate.DataBindings.Add(setCbOutboundBaudRate);
 
             var setCbOutputComPort = new Binding("SelectedValue", Settings, "OutputComPort", true,
-                DataSourceUpdateMode.OnPropertyChanged);
+                DataSourceUpdateMode.OnPropertyChanged) { DataSourceNullValue = null };
             cbOutputComPort.DataBindings.Add(setCbOutputComPort);
 
             var setCbOutputBaudRate = new Binding("Text", Settings, "OutputBaudRate", true,
                 DataSourceUpdateMode.OnPropertyChanged);
             cbOutputBaudRate.DataBindings.Add(setCbOutputBaudRate);
+
+            // Mono's ComboBox raises no TextChanged when a list selection changes, so the two
+            // baud rate bindings are written when the selection does.
+            cbOutboundBaudRate.SelectedIndexChanged += (s, a) => setCbOutboundBaudRate.WriteValue();
+            cbOutputBaudRate.SelectedIndexChanged += (s, a) => setCbOutputBaudRate.WriteValue();
 
             var setCbTiltAction = new Binding("SelectedIndex", Settings, "TiltAction", true,
                 DataSourceUpdateMode.OnPropertyChanged);
@@ -466,6 +472,28 @@ namespace TiltManager
 
         private void NmeaReader_NmeaSentenceReceived(object sender, NmeaSentenceReceivedArgs e)
         {
+            // The reader raises this on its own thread; Settings are bound to the controls, so
+            // they are changed on the form's thread.
+            if (InvokeRequired)
+            {
+                this.UI(() =>
+                {
+                    NmeaReader_NmeaSentenceReceived(sender, e);
+                    // Mono's bindings do not follow the settings' PropertyChanged, and its
+                    // NumericUpDown takes a new text as its value only when edited, so the
+                    // controls read back the settings that a reply may have changed.
+                    if (e.NmeaSentence is GnssSentence)
+                    {
+                        foreach (Binding binding in BindingContext[Settings].Bindings)
+                        {
+                            binding.ReadValue();
+                        }
+                        nudPoleHeight.Value = Math.Min(Math.Max((decimal)Settings.PoleHeight.GetValueOrDefault(), nudPoleHeight.Minimum), nudPoleHeight.Maximum);
+                    }
+                });
+                return;
+            }
+
             // Any incoming sentence counts as proof that the link works, not only replies to
             // requests.
             if (_initStatus == InitStatus.Waiting)

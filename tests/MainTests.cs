@@ -14,12 +14,11 @@ namespace TiltManager.Tests
     {
         private static MainSettings Settings(string port, bool license, bool voice = false, bool battery = false)
         {
-            return new MainSettings
-            {
-                OutboundPort = port, OutboundBaudRate = 115200, OutputComPort = null, TiltAction = 0, PoleHeight = 1.8,
-                VoiceSynthesis = voice, DisplayBatteryLevel = battery,
-                License = license ? new LicenseFile { Model = "T20", Serial = "2305001", Signature = Convert.ToBase64String(Enumerable.Repeat((byte)1, 256).ToArray()) } : null
-            };
+            var settings = new MainSettings { OutboundPort = port, OutboundBaudRate = 115200, OutputComPort = null, TiltAction = 0, PoleHeight = 1.8 };
+            settings.VoiceSynthesis = voice;
+            settings.DisplayBatteryLevel = battery;
+            settings.License = license ? new LicenseFile { Model = "T20", Serial = "2305001", Signature = Convert.ToBase64String(Enumerable.Repeat((byte)1, 256).ToArray()) } : null;
+            return settings;
         }
 
         [Fact]
@@ -238,6 +237,7 @@ namespace TiltManager.Tests
                 Assert.True(Ui.WaitUntil(() => lines.ToArray().Count(l => l.StartsWith("$GPGGA")) >= 2 && lines.ToArray().Any(l => l.StartsWith("$GPGSA"))));
                 main.Close();
                 farEnd.Kill();
+                System.IO.File.Delete("/dev/ttyUSB90");
 
                 var gga = (GNSS.GgaSentence)GNSS.SentenceFactory.Parse(lines.Last(l => l.StartsWith("$GPGGA")).Trim());
                 Assert.Equal(48.1371502, gga.Latitude, 6);

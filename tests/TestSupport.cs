@@ -108,6 +108,39 @@ namespace TiltManager.Tests
             return texts;
         }
 
+        /// <summary>
+        /// Hands a receiver reply, framed and checked as received, to a form's sentence handler.
+        /// </summary>
+        public static void Feed(Form form, string body)
+        {
+            var line = $"@{body}*{GNSS.SentenceFactory.ComputeCrc8(System.Text.Encoding.ASCII.GetBytes("@" + body)):X2}";
+            Call(form, "NmeaReader_NmeaSentenceReceived", null, new GNSS.NmeaSentenceReceivedArgs(GNSS.SentenceFactory.Parse(line)));
+        }
+
+        /// <summary>
+        /// Runs the action while answering each open-file dialog with the given file and each
+        /// message box; returns the message boxes' texts.
+        /// </summary>
+        public static List<string> OpenFile(string file, Action action)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToList())
+                    {
+                        var controls = All(dialog).ToList();
+                        controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                    }
+                };
+                timer.Start();
+                return MessageBoxes(action);
+            }
+        }
+
+        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
         public static object Call(object target, string method, params object[] arguments)
         {
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, arguments);
