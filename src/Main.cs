@@ -422,7 +422,9 @@ namespace TiltManager
 				registerToolStripMenuItem.Enabled  = validPort;
 				activateFeatureToolStripMenuItem.Enabled = validPort;
 
-				// Bind obtained data automatically
+				// Bind obtained data automatically; Mono's binding does not follow the settings'
+				// PropertyChanged, so the port is read back here.
+				txtOutboundPort.DataBindings["Text"].ReadValue();
 				txtBaudRate.Text          = _settings.OutboundBaudRate.ToString();
 				txtTiltAction.Text        = GetTiltAction();
 

@@ -65,7 +65,7 @@ namespace TiltManager.Tests
             {
                 about.Show();
                 Ui.WaitUntil(() => Ui.Field<Label>(about, "lblVersion").Text.StartsWith("Version "));
-                Assert.Equal("Version " + Application.ProductVersion, Ui.Field<Label>(about, "lblVersion").Text);
+                Assert.Equal("Version " + typeof(About).Assembly.GetName().Version.ToString(3), Ui.Field<Label>(about, "lblVersion").Text);
             }
 
             Ui.Field<ToolStripMenuItem>(main, "exitToolStripMenuItem").PerformClick();
@@ -244,6 +244,37 @@ namespace TiltManager.Tests
                 Assert.Equal(11.5761311, gga.Longitude, 6);
                 Assert.Equal(519.302, gga.AltitudeInMeters, 3);
                 Assert.Equal(GNSS.GgaSentence.FixQuality.Rtk, gga.Fix);
+            }
+        }
+
+        [Fact]
+        public void OptionsSavedFromTheMenuShowInTheWindow()
+        {
+            using (var receiver = new Receiver())
+            using (var timer = new Timer { Interval = 200 })
+            {
+                var settings = Settings(null, true);
+                var main = new Main(settings);
+                Ui.MessageBoxes(main.Show);
+                timer.Tick += (s, e) =>
+                {
+                    var options = Application.OpenForms.OfType<Options>().FirstOrDefault();
+                    if (options == null) return;
+                    timer.Stop();
+                    Ui.Field<ComboBox>(options, "cbOutboundPort").SelectedValue = receiver.Port;
+                    Ui.Field<ComboBox>(options, "cbOutboundBaudRate").SelectedIndex = 3;
+                    Ui.Field<ComboBox>(options, "cbTiltAction").SelectedIndex = 1;
+                    Ui.Field<CheckBox>(options, "chkDisplayBatteryLevel").Checked = false;
+                    Ui.Field<Button>(options, "btnSettingsSave").PerformClick();
+                };
+                timer.Start();
+                Ui.Field<ToolStripMenuItem>(main, "optionsToolStripMenuItem").PerformClick();
+
+                Assert.Equal(new[] { receiver.Port, "57600", Resources.TiltAction_Replace }, new[] { "txtOutboundPort", "txtBaudRate", "txtTiltAction" }.Select(t => Text(main, t)));
+                Assert.False(Ui.Field<Label>(main, "lblBattery").Visible);
+                Assert.True(Ui.Field<Button>(main, "btnStart").Enabled);
+                Assert.Equal(receiver.Port, new MainSettings().OutboundPort);
+                main.Close();
             }
         }
     }
