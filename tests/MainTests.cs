@@ -202,7 +202,7 @@ namespace TiltManager.Tests
             using (var receiver = new Receiver())
             {
                 var main = Listen(Settings(receiver.Port, true), "Initialized");
-                Assert.True(Ui.WaitUntil(() => Text(main, "txtLatitude") != ""));
+                Assert.True(Ui.WaitUntil(() => Text(main, "txtLatitude") != "" && !Ui.Field<Timer>(main, "tmInit").Enabled));
                 Ui.Field<Button>(main, "btnPower").PerformClick();
                 Assert.True(receiver.Received("@GNSS,SET,DEVICE.POWEROFF*"));
                 Assert.False(Ui.WaitUntil(() => main.IsDisposed, 2000));
