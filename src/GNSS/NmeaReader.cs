@@ -118,10 +118,11 @@ public class NmeaReader {
 				return;
 			}
 
-			int end;
-			while ((end = pending.ToString().IndexOf('\n')) != -1) {
-				var line = pending.ToString(0, end).Trim();
-				pending.Remove(0, end + 1);
+			// Complete lines are handled; a line still arriving stays pending.
+			var lines = pending.ToString().Split('\n');
+			pending.Clear().Append(lines[lines.Length - 1]);
+			for (var i = 0; i < lines.Length - 1; i++) {
+				var line = lines[i].Trim();
 				if (line.Length != 0 && !session.Closed) {
 					try {
 						Handle(session, line);
