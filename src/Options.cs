@@ -489,6 +489,7 @@ namespace TiltManager
                             binding.ReadValue();
                         }
                         nudPoleHeight.Value = Math.Min(Math.Max((decimal)Settings.PoleHeight.GetValueOrDefault(), nudPoleHeight.Minimum), nudPoleHeight.Maximum);
+                        nudCasterPort.Value = Math.Min(Math.Max(Settings.CasterPort, nudCasterPort.Minimum), nudCasterPort.Maximum);
                     }
                 });
                 return;

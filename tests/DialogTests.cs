@@ -17,7 +17,7 @@ namespace TiltManager.Tests
         private static MainSettings Settings(string port) => new MainSettings
         {
             OutboundPort = port, OutboundBaudRate = 115200, OutputBaudRate = 115200, License = null, VoiceSynthesis = false, TiltAction = 0,
-            FrequencyGGA = 0, FrequencyGSV = 0, FrequencySensor = 0, PoleHeight = 1.8, CasterIPDomain = null, CasterFrequencyGGA = 0
+            FrequencyGGA = 0, FrequencyGSV = 0, FrequencySensor = 0, PoleHeight = 1.8, CasterIPDomain = null, CasterPort = 2101, CasterFrequencyGGA = 0
         };
 
         private static T Open<T>(T form) where T : Form
@@ -110,23 +110,23 @@ namespace TiltManager.Tests
         [Fact]
         public void OptionsNtripTabReadsListsMountpointsAndSavesInOrder()
         {
-            using (var receiver = new Receiver())
+            using (var receiver = new Receiver("receiver2.state"))
             {
                 var settings = Settings(receiver.Port);
                 var options = Open(new Options { Settings = settings });
                 Assert.True(Ui.WaitUntil(() => Control<TabPage>(options, "tpNTRIP").Enabled));
                 Control<TabControl>(options, "tabs").SelectedTab = Control<TabPage>(options, "tpNTRIP");
                 Control<Button>(options, "btnReadNTRIP").PerformClick();
-                Assert.True(Ui.WaitUntil(() => Control<Button>(options, "btnMountpointList").Enabled && settings.CasterFrequencyGGA == 3));
-                Assert.Equal(new[] { "internet", "caster.example.org", "VRS_RTCM3", "surveyor", "secret" },
+                Assert.True(Ui.WaitUntil(() => Control<Button>(options, "btnMountpointList").Enabled && settings.CasterFrequencyGGA == 5));
+                Assert.Equal(new[] { "web.provider.net", "ntrip.example.net", "NEAREST_MSM", "fieldcrew", "p4ss:word" },
                     new[] { settings.ApnName, settings.CasterIPDomain, settings.CasterMountpoint, settings.CasterUserName, settings.CasterPassword });
-                Assert.Equal(2101, settings.CasterPort);
-                Assert.Equal(new[] { "VRS_RTCM3", "MAC_RTCM3", "NEAREST" }, Ui.Field<string[]>(options, "_mountpoints"));
+                Assert.Equal(2102, settings.CasterPort);
+                Assert.Equal(new[] { "NEAREST_MSM", "CMRPLUS", "RTCM32_GG" }, Ui.Field<string[]>(options, "_mountpoints"));
 
-                Control<TextBox>(options, "txtCasterMountpoint").Text = "NEAREST";
+                Control<TextBox>(options, "txtCasterMountpoint").Text = "CMRPLUS";
                 Control<Button>(options, "btnSaveNTRIP").PerformClick();
-                var expected = new[] { "NETWORK.APN,internet", "DEVICE.CUR_DATALINK,NETWORK", "NETWORK.DISCONNECT", "NETWORK.MODE,NTRIP", "NETWORK.ADDR,caster.example.org", "NETWORK.PORT,2101",
-                    "NETWORK.MOUNTPOINT,NEAREST", "NETWORK.MOUNTPOINTUSERPASS,surveyor|secret", "NETWORK.UPLOADGGA,10", "NETWORK.AUTO_CONNECT,YES", "NETWORK.RECONNECT" };
+                var expected = new[] { "NETWORK.APN,web.provider.net", "DEVICE.CUR_DATALINK,NETWORK", "NETWORK.DISCONNECT", "NETWORK.MODE,NTRIP", "NETWORK.ADDR,ntrip.example.net", "NETWORK.PORT,2102",
+                    "NETWORK.MOUNTPOINT,CMRPLUS", "NETWORK.MOUNTPOINTUSERPASS,fieldcrew|p4ss:word", "NETWORK.UPLOADGGA,30", "NETWORK.AUTO_CONNECT,YES", "NETWORK.RECONNECT" };
                 Assert.True(receiver.Received("@GNSS,SET,NETWORK.RECONNECT*"));
                 Assert.Equal(expected, receiver.Lines.Where(l => l.StartsWith("@GNSS,SET,")).Select(l => l.Substring(10, l.IndexOf('*') - 10)));
                 options.Close();
