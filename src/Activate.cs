@@ -310,10 +310,14 @@ namespace TiltManager
             if (!this._nmeaReader.IsOpen)
             {
                 this.Cursor = Cursors.WaitCursor;
-                if (this._nmeaReader.Open(this.Settings.OutboundPort, this.Settings.OutputBaudRate))
+                if (this._nmeaReader.Open(this.Settings.OutboundPort, this.Settings.OutboundBaudRate))
                 {
                     this._initStatus = InitStatus.Waiting;
                     this.tmInit.Start();
+                }
+                else
+                {
+                    this.Cursor = Cursors.Default;
                 }
             }
         }

@@ -329,9 +329,9 @@ namespace TiltManager
 				return;
 			}
 
-			// The timer is restarted only when the hand-shake has not begun yet, or when battery
+			// The timer is restarted while the hand-shake or set-up is unfinished, or when battery
 			// polling is on. In the other states, Start only reopens the port.
-			if (_initStatus == InitStatus.Waiting || (_settings.DisplayBatteryLevel && _initStatus == InitStatus.BatteryLevel))
+			if (_initStatus <= InitStatus.Initialized || (_settings.DisplayBatteryLevel && _initStatus == InitStatus.BatteryLevel))
 			{
 				if (!tmInit.Enabled)
 				{

@@ -347,13 +347,17 @@ namespace TiltManager
             if (Settings.HasValidOutboundPort && !_nmeaReader.IsOpen)
             {
                 Cursor = Cursors.WaitCursor;
-                if (_nmeaReader.Open(Settings.OutboundPort, Settings.OutputBaudRate))
+                if (_nmeaReader.Open(Settings.OutboundPort, Settings.OutboundBaudRate))
                 {
                     // Init runs as Waiting, then ReceiveData on the first sentence, then
                     // Initialized on the next timer tick. While nothing arrives, the wait cursor
                     // stays and the timer keeps ticking.
                     _initStatus = InitStatus.Waiting;
                     tmInit.Start();
+                }
+                else
+                {
+                    Cursor = Cursors.Default;
                 }
             }
         }

@@ -199,18 +199,22 @@ namespace TiltManager
         }
 
         /// <summary>
-        /// If the port fails to open the timer never starts, so install stays disabled and the wait
-        /// cursor remains.
+        /// If the port fails to open the timer never starts, so install stays disabled and the
+        /// cursor is restored.
         /// </summary>
         private void OpenReaderAndStartInit()
         {
             if (!_nmeaReader.IsOpen)
             {
                 Cursor = Cursors.WaitCursor;
-                if (_nmeaReader.Open(Settings.OutboundPort, Settings.OutputBaudRate))
+                if (_nmeaReader.Open(Settings.OutboundPort, Settings.OutboundBaudRate))
                 {
                     _initStatus = InitStatus.Waiting;
                     tmInit.Start();
+                }
+                else
+                {
+                    Cursor = Cursors.Default;
                 }
             }
         }

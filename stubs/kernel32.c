@@ -7,7 +7,8 @@
  *
  * A "handle" is a plain file descriptor. BOOL results are 4-byte ints (1 = TRUE, 0 = FALSE);
  * on failure errno is left set, which Marshal.GetLastWin32Error reports under Mono.
- * DCB mirrors the struct declared in SerialWrapper.cs (not the real Win32 layout).
+ * DCB has the Win32 layout that SerialWrapper.cs declares: the f* flags are bits of Flags
+ * (fBinary bit 0, fParity bit 1, ...).
  */
 #define _DEFAULT_SOURCE
 #include <errno.h>
@@ -26,8 +27,6 @@ typedef struct {
     uint8_t ByteSize, Parity, StopBits;
     int8_t XonChar, XoffChar, ErrorChar, EofChar, EvtChar;
     uint16_t wReserved1;
-    uint32_t fBinary, fParity, fOutxCtsFlow, fOutxDsrFlow, fDtrControl, fDsrSensitivity,
-             fTXContinueOnXoff, fOutX, fInX, fErrorChar, fNull, fRtsControl, fAbortOnError;
 } DCB;
 
 typedef struct {
@@ -73,8 +72,7 @@ int GetCommState(intptr_t h, DCB *dcb)
     else if (t.c_cflag & CMSPAR) dcb->Parity = (t.c_cflag & PARODD) ? 3 : 4;  /* MARK/SPACE */
     else dcb->Parity = (t.c_cflag & PARODD) ? 1 : 2;                          /* ODD/EVEN */
     dcb->StopBits = (t.c_cflag & CSTOPB) ? (dcb->ByteSize == 5 ? 1 : 2) : 0;
-    dcb->fBinary = 1;
-    dcb->fParity = (t.c_cflag & PARENB) ? 1 : 0;
+    dcb->Flags = 1 | ((t.c_cflag & PARENB) ? 2 : 0);                          /* fBinary, fParity */
     return 1;
 }
 

@@ -8,6 +8,8 @@ The given path becomes a symlink to the pty slave; point the program at it. Ever
 receiver sends $GPGGA, $GPGSA, $GPGST and @GEINS; it answers @GNSS,GET/SET commands from a
 KEY=VALUE store loaded from the state file, which is re-read whenever it changes on disk.
 Every received line is printed on stdout. SET,DEVICE.POWEROFF makes it answer and exit.
+Its line speed is BAUD (default 115200): while the port is set to another speed nothing gets
+through as text, so it sends nothing and answers nothing.
 """
 import errno, functools, math, operator, os, select, signal, sys, termios, time, tty
 
@@ -130,7 +132,14 @@ def main():
     for sig in (signal.SIGTERM, signal.SIGINT):
         signal.signal(sig, lambda *_: sys.exit(0))
 
+    speeds = {getattr(termios, 'B%d' % r): r for r in (110, 300, 600, 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200, 230400)}
+
+    def same_speed():
+        return speeds.get(termios.tcgetattr(slave)[5]) == int(st.num('BAUD', 115200))
+
     def send(text):
+        if not same_speed():
+            return
         data = text.encode('latin-1')
         try:
             written = os.write(master, data)
@@ -163,6 +172,9 @@ def main():
             while b'\n' in buf:
                 raw, buf = buf.split(b'\n', 1)
                 line = raw.decode('latin-1').strip('\r')
+                if line and not same_speed():
+                    print(line + '    <-- WRONG SPEED', flush=True)
+                    continue
                 reply, power_off = answer(st, line) if line else (None, False)
                 if reply:
                     send(reply)

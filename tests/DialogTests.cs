@@ -16,7 +16,7 @@ namespace TiltManager.Tests
     {
         private static MainSettings Settings(string port) => new MainSettings
         {
-            OutboundPort = port, OutboundBaudRate = 115200, OutputBaudRate = 115200, License = null, VoiceSynthesis = false, TiltAction = 0,
+            OutboundPort = port, OutboundBaudRate = 115200, OutputBaudRate = 9600, License = null, VoiceSynthesis = false, TiltAction = 0,
             FrequencyGGA = 0, FrequencyGSV = 0, FrequencySensor = 0, PoleHeight = 1.8, CasterIPDomain = null, CasterPort = 2101, CasterFrequencyGGA = 0
         };
 

@@ -1,5 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using TiltManager.GNSS;
 using Xunit;
@@ -91,6 +94,19 @@ namespace TiltManager.Tests
                 Assert.False(ComDeviceMgmt.ComPortExists(null, devices));
                 Assert.False(ComDeviceMgmt.ComPortExists("/dev/rfcomm-gone", devices));
             }
+        }
+
+        [Fact]
+        public void PortFlagsArePackedInTheWin32Layout()
+        {
+            var dcb = typeof(SerialWrapper).GetNestedType("DCB", BindingFlags.NonPublic);
+            var value = Activator.CreateInstance(dcb);
+            foreach (var (flag, bits) in new[] { ("fBinary", 1u), ("fParity", 1u), ("fDtrControl", 1u), ("fAbortOnError", 0u) })
+            {
+                dcb.GetProperty(flag).SetValue(value, bits);
+            }
+            Assert.Equal(0x13u, dcb.GetField("Flags").GetValue(value));
+            Assert.Equal(28, Marshal.SizeOf(dcb));
         }
 
         [Fact]

@@ -168,6 +168,10 @@ namespace TiltManager.Tests
                 var boxes = Ui.MessageBoxes(() =>
                 {
                     main = Listen(Settings(receiver.Port, true));
+                    Assert.True(receiver.Received("@GNSS,GET,DEVICE.INFO.MODEL*"));
+                    // Stop and Start while the licence is being validated resume the check.
+                    Ui.Field<Button>(main, "btnStart").PerformClick();
+                    Ui.Field<Button>(main, "btnStart").PerformClick();
                     Ui.WaitUntil(() => main.IsDisposed);
                 });
                 Assert.Equal(new[] { Resources.ErrorWrongLicenseFile }, boxes);

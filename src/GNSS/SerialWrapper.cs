@@ -29,11 +29,11 @@ internal class SerialWrapper : IDisposable {
 		}
 
 		if (dataBits < 5 || dataBits > 8) {
-			throw new ArgumentOutOfRangeException("The number of data bits must be 5 to 8 bits.", "byteSize");
+			throw new ArgumentOutOfRangeException("byteSize", "The number of data bits must be 5 to 8 bits.");
 		}
 
 		if (baudRate < 110 || baudRate > 256000) {
-			throw new ArgumentOutOfRangeException("Invalid baud rate specified.", "baudRate");
+			throw new ArgumentOutOfRangeException("baudRate", "Invalid baud rate specified.");
 		}
 
 		// These data and stop bit pairings are refused before any handle is opened.
@@ -455,36 +455,39 @@ internal class SerialWrapper : IDisposable {
 		/* Reserved; Do Not Use*/
 		public ushort wReserved1;
 
-		/* Fields for Flags Bitfield*/
-		public uint fBinary;
+		/* Fields for Flags Bitfield: each reads and writes its bits of the packed Flags word*/
+		public uint fBinary { get => GetBits(0, 1); set => SetBits(0, 1, value); }
 
-		/// <summary>
-		/// The fields from here down follow the DCB fields and are not part of the packed Flags
-		/// word.
-		/// </summary>
-		public uint fParity;
+		public uint fParity { get => GetBits(1, 1); set => SetBits(1, 1, value); }
 
-		public uint fOutxCtsFlow;
+		public uint fOutxCtsFlow { get => GetBits(2, 1); set => SetBits(2, 1, value); }
 
-		public uint fOutxDsrFlow;
+		public uint fOutxDsrFlow { get => GetBits(3, 1); set => SetBits(3, 1, value); }
 
-		public uint fDtrControl;
+		public uint fDtrControl { get => GetBits(4, 2); set => SetBits(4, 2, value); }
 
-		public uint fDsrSensitivity;
+		public uint fDsrSensitivity { get => GetBits(6, 1); set => SetBits(6, 1, value); }
 
-		public uint fTXContinueOnXoff;
+		public uint fTXContinueOnXoff { get => GetBits(7, 1); set => SetBits(7, 1, value); }
 
-		public uint fOutX;
+		public uint fOutX { get => GetBits(8, 1); set => SetBits(8, 1, value); }
 
-		public uint fInX;
+		public uint fInX { get => GetBits(9, 1); set => SetBits(9, 1, value); }
 
-		public uint fErrorChar;
+		public uint fErrorChar { get => GetBits(10, 1); set => SetBits(10, 1, value); }
 
-		public uint fNull;
+		public uint fNull { get => GetBits(11, 1); set => SetBits(11, 1, value); }
 
-		public uint fRtsControl;
+		public uint fRtsControl { get => GetBits(12, 2); set => SetBits(12, 2, value); }
 
-		public uint fAbortOnError;
+		public uint fAbortOnError { get => GetBits(14, 1); set => SetBits(14, 1, value); }
+
+		private uint GetBits(int shift, int width) => (Flags >> shift) & ((1u << width) - 1);
+
+		private void SetBits(int shift, int width, uint value) {
+			uint mask = ((1u << width) - 1) << shift;
+			Flags = (Flags & ~mask) | ((value << shift) & mask);
+		}
 	}
 
 	private SafeFileHandle? _fHandle;
