@@ -524,7 +524,7 @@ namespace TiltManager
                         for (var index = 0; index < loglist.Length; index++)
                         {
                             var char12 = loglist[index].Split(':');
-                            dict.Add(char12[0], GetIndexFrequency(int.Parse(char12[1])));
+                            dict.Add(char12[0], GetLogIndex(int.Parse(char12[1])));
                         }
 
                         foreach (var item in dict)
@@ -819,25 +819,25 @@ namespace TiltManager
             // This builds one command that lists all twelve sentence names. Each value is the
             // period mapped from its combo, for example GGA index 1 gives "GGA:50".
             return $"SET,DEVICE.LOGLIST," +
-                $"GGA:{GetFrequencyIndex(cbGGA.SelectedIndex)}|" +
-                $"GSA:{GetFrequencyIndex(cbGSA.SelectedIndex)}|" +
-                $"GSV:{GetFrequencyIndex(cbGSV.SelectedIndex)}|" +
-                $"ZDA:{GetFrequencyIndex(cbZDA.SelectedIndex)}|" +
-                $"GST:{GetFrequencyIndex(cbGST.SelectedIndex)}|" +
-                $"VTG:{GetFrequencyIndex(cbVTG.SelectedIndex)}|" +
-                $"RMC:{GetFrequencyIndex(cbRMC.SelectedIndex)}|" +
-                $"GLL:{GetFrequencyIndex(cbGLL.SelectedIndex)}|" +
-                $"GEDOP:{GetFrequencyIndex(cbGEDOP.SelectedIndex)}|" +
-                $"GEREF:{GetFrequencyIndex(cbGEREF.SelectedIndex)}|" +
-                $"GESNR:{GetFrequencyIndex(cbGESNR.SelectedIndex)}|" +
-                $"GEVCV:{GetFrequencyIndex(cbGEVCV.SelectedIndex)}";
+                $"GGA:{GetLogFrequency(cbGGA.SelectedIndex)}|" +
+                $"GSA:{GetLogFrequency(cbGSA.SelectedIndex)}|" +
+                $"GSV:{GetLogFrequency(cbGSV.SelectedIndex)}|" +
+                $"ZDA:{GetLogFrequency(cbZDA.SelectedIndex)}|" +
+                $"GST:{GetLogFrequency(cbGST.SelectedIndex)}|" +
+                $"VTG:{GetLogFrequency(cbVTG.SelectedIndex)}|" +
+                $"RMC:{GetLogFrequency(cbRMC.SelectedIndex)}|" +
+                $"GLL:{GetLogFrequency(cbGLL.SelectedIndex)}|" +
+                $"GEDOP:{GetLogFrequency(cbGEDOP.SelectedIndex)}|" +
+                $"GEREF:{GetLogFrequency(cbGEREF.SelectedIndex)}|" +
+                $"GESNR:{GetLogFrequency(cbGESNR.SelectedIndex)}|" +
+                $"GEVCV:{GetLogFrequency(cbGEVCV.SelectedIndex)}";
         }
 
         /// <summary>
-        /// Despite its name, this maps a combo index (0..11, matching the twelve items) to a period
-        /// value. Index 0, no selection (-1) or an out-of-range index gives 0.
+        /// This maps a combo index (0..11, matching the twelve items) to a period value. Index 0,
+        /// no selection (-1) or an out-of-range index gives 0.
         /// </summary>
-        private Int32 GetFrequencyIndex(Int32 index)
+        private Int32 GetLogFrequency(Int32 index)
         {
             Int32 frequency = 0;
             switch (index)
@@ -891,10 +891,10 @@ namespace TiltManager
         }
 
         /// <summary>
-        /// This is the inverse of GetFrequencyIndex. A period outside the table gives -1, which
+        /// This is the inverse of GetLogFrequency. A period outside the table gives -1, which
         /// leaves the combo with no selection.
         /// </summary>
-        private Int32 GetIndexFrequency(Int32 frequency)
+        private Int32 GetLogIndex(Int32 frequency)
         {
             Int32 index;
             switch (frequency)

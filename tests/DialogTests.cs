@@ -152,9 +152,9 @@ namespace TiltManager.Tests
             var options = new Options { Settings = Settings(null) };
             int Map(string method, int value) => (int)Ui.Call(options, method, value);
             var periods = new[] { 0, 50, 100, 200, 500, 1000, 2000, 5000, 10000, 15000, 30000, 60000 };
-            Assert.Equal(periods, Enumerable.Range(0, 12).Select(i => Map("GetFrequencyIndex", i)));
-            Assert.Equal(Enumerable.Range(0, 12), periods.Select(p => Map("GetIndexFrequency", p)));
-            Assert.Equal((0, 0, -1), (Map("GetFrequencyIndex", -1), Map("GetFrequencyIndex", 12), Map("GetIndexFrequency", 7)));
+            Assert.Equal(periods, Enumerable.Range(0, 12).Select(i => Map("GetLogFrequency", i)));
+            Assert.Equal(Enumerable.Range(0, 12), periods.Select(p => Map("GetLogIndex", p)));
+            Assert.Equal((0, 0, -1), (Map("GetLogFrequency", -1), Map("GetLogFrequency", 12), Map("GetLogIndex", 7)));
             Assert.Equal(new[] { 0, 1, 5, 0 }, new[] { 0, 1, 2, -1 }.Select(i => Map("GetSensorFrequency", i)));
             Assert.Equal(new[] { 0, 1, 2, -1 }, new[] { 0, 1, 5, 2 }.Select(f => Map("GetSensorIndex", f)));
 
