@@ -126,11 +126,11 @@ namespace TiltManager
                         }
                         break;
 
-                    // Example: Options 0x213 gives Multi band (0x01), GPS+Glonass (0x02 under mask
+                    // Example: options 0x213 gives Multi band (0x01), GPS+Glonass (0x02 under mask
                     // 0x0E), 10Hz (0x10 under mask 0x30) and CAMERA (0x200, when AR is supported).
                     case "DEVICE.REG_OPTION":
-                        int Options;
-                        if (int.TryParse(gnssSentence.Slices[4], out Options))
+                        int options;
+                        if (int.TryParse(gnssSentence.Slices[4], out options))
                         {
                             // Reads _brandName, so BRAND_NAME must be answered first; with no
                             // brand nothing is shown, yet the reply still counts.
@@ -142,7 +142,7 @@ namespace TiltManager
                                 // e.g. ",GPS only,5Hz".
                                 if (this._brandName == CUSTOMER_OBSATO || this._brandName == CUSTOMER_OBSATO2)
                                 {
-                                    if ((Options & 0x01) != 0)
+                                    if ((options & 0x01) != 0)
                                         functions += "Multi band";
                                     else
                                         functions += "L1 only";
@@ -153,14 +153,14 @@ namespace TiltManager
                                 {
                                     functions += ",Full constellation";
                                     // UHF OBSATO2
-                                    if ((Options & 0x80) == 0 || (this._supportRadio && this._supportUHF))
+                                    if ((options & 0x80) == 0 || (this._supportRadio && this._supportUHF))
                                         suffix += ",UHFOn";
 
-                                    suffix += GenTiltRegInfo(Options);
+                                    suffix += GenTiltRegInfo(options);
                                 }
                                 else
                                 {
-                                    switch (Options & 0x0E)
+                                    switch (options & 0x0E)
                                     {
                                         case 0x00:
                                             functions += ",GPS only";
@@ -192,7 +192,7 @@ namespace TiltManager
                                     if (this._brandName == CUSTOMER_OBSATO || this._brandName == CUSTOMER_OBSATO2)
                                     {
                                         // UHF OBSATO1
-                                        if ((Options & 0x80) == 0x80 && this._supportRadio && this._supportUHF)
+                                        if ((options & 0x80) == 0x80 && this._supportRadio && this._supportUHF)
                                             suffix += ",UHFOn";
                                         else
                                             suffix += ",UHFOff";
@@ -200,7 +200,7 @@ namespace TiltManager
                                 }
 
                                 // Two bits cover all four rates, so a rate is always appended.
-                                switch (Options & 0x30)
+                                switch (options & 0x30)
                                 {
                                     case 0x00:
                                         functions += ",5Hz";
@@ -220,7 +220,7 @@ namespace TiltManager
                                 // optional extras.
                                 functions += suffix;
 
-                                if (this._supportAR && (Options & 0x200) == 0x200)
+                                if (this._supportAR && (options & 0x200) == 0x200)
                                 {
                                     functions += ",CAMERA";
                                 }
@@ -231,7 +231,7 @@ namespace TiltManager
                                     functions += ",FTY PMEAS";
                                 }
                                 
-                                if(this._supportMEAS && (Options & 0x4000) == 0x4000)
+                                if(this._supportMEAS && (options & 0x4000) == 0x4000)
                                 {
                                      functions += ",PHOTO MEAS";
                                 }
@@ -351,11 +351,11 @@ namespace TiltManager
                     break;
 
                 case SendCommands.SETDEVREGI:
-                    var acToken = this.txtCode.Text;
+                    var activationCode = this.txtCode.Text;
                     // Only the length is checked; the content goes to the receiver unchanged.
-                    if (!string.IsNullOrEmpty(acToken) && acToken.Length == 64)
+                    if (!string.IsNullOrEmpty(activationCode) && activationCode.Length == 64)
                     {
-                        this._nmeaReader.Send($"SET,DEVICE.REGI,{acToken}");
+                        this._nmeaReader.Send($"SET,DEVICE.REGI,{activationCode}");
                         // Re-reads the expiry so the new date appears; this reply also increments
                         // _received.
                         this._nmeaReader.Send($"GET,DEVICE.EXPIRE_DATE");
@@ -380,22 +380,22 @@ namespace TiltManager
         /// </summary>
         private string GenTiltRegInfo(int options)
         {
-            var oStr = string.Empty;
+            var tiltInfo = string.Empty;
 
             if (_supportSensor)
             {
-                var op = options & 0x0C;
-                if (op == 0x04)
+                var tilt = options & 0x0C;
+                if (tilt == 0x04)
                 {
-                    oStr = ",EBubbleOn";
+                    tiltInfo = ",EBubbleOn";
                 }
-                else if (op == 0x0C)
+                else if (tilt == 0x0C)
                 {
-                    oStr = ",IMU full functions";
+                    tiltInfo = ",IMU full functions";
                 }
             }
 
-            return oStr;
+            return tiltInfo;
         }
     }
 }

@@ -523,8 +523,8 @@ namespace TiltManager
                         var loglist = gnssSentence.Slices[4].Split('|');
                         for (var index = 0; index < loglist.Length; index++)
                         {
-                            var char12 = loglist[index].Split(':');
-                            dict.Add(char12[0], GetLogIndex(int.Parse(char12[1])));
+                            var pair = loglist[index].Split(':');
+                            dict.Add(pair[0], GetLogIndex(int.Parse(pair[1])));
                         }
 
                         foreach (var item in dict)
@@ -649,11 +649,11 @@ namespace TiltManager
                     case "NETWORK.MOUNTPOINTUSERPASS":
                         // The user name and password arrive joined by '|'. A reply with any other
                         // number of parts is ignored.
-                        var MOUNTPOINTUSERPASS = gnssSentence.Slices[4].Split('|');
-                        if (MOUNTPOINTUSERPASS.Length == 2)
+                        var userPass = gnssSentence.Slices[4].Split('|');
+                        if (userPass.Length == 2)
                         {
-                            Settings.CasterUserName = MOUNTPOINTUSERPASS[0];
-                            Settings.CasterPassword = MOUNTPOINTUSERPASS[1];
+                            Settings.CasterUserName = userPass[0];
+                            Settings.CasterPassword = userPass[1];
                         }
                         break;
 

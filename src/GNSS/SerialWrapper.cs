@@ -29,7 +29,7 @@ internal class SerialWrapper : IDisposable {
 		}
 
 		if (dataBits < 5 || dataBits > 8) {
-			throw new ArgumentOutOfRangeException("byteSize", "The number of data bits must be 5 to 8 bits.");
+			throw new ArgumentOutOfRangeException("dataBits", "The number of data bits must be 5 to 8 bits.");
 		}
 
 		if (baudRate < 110 || baudRate > 256000) {
