@@ -75,8 +75,7 @@ namespace TiltManager
                 && gnssSentence.Direction == "GET"
                 && gnssSentence.Status == "OK")
             {
-                var command = gnssSentence.Command;
-                switch (command)
+                switch (gnssSentence.Command)
                 {
                     case "DEVICE.INFO.BRAND_NAME":
                         this._brandName = gnssSentence.Slices[4];

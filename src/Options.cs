@@ -411,21 +411,17 @@ namespace TiltManager
 
                 case SendCommands.SETIMU:
                     // Частота отправки даннх
-                    var command = $"SET,SENSOR.FREQUENCY,{GetSensorFrequency(cbFrequencySensor.SelectedIndex)}";
-                    _nmeaReader.Send(command);
+                    _nmeaReader.Send($"SET,SENSOR.FREQUENCY,{GetSensorFrequency(cbFrequencySensor.SelectedIndex)}");
                     // Данные по расстоянию от антенны до основания прибора
                     var height = nudPoleHeight.Value;
-                    var command1 = $"SET,DEVICE.ANT_MEASURE,4";
+                    _nmeaReader.Send("SET,DEVICE.ANT_MEASURE,4");
                     // The receiver takes the height in whole millimetres, so 1.8 m is sent as
                     // "1800".
-                    var command2 = $"SET,DEVICE.ANT_HEIGHT,{height * 1000:F0}";
+                    _nmeaReader.Send($"SET,DEVICE.ANT_HEIGHT,{height * 1000:F0}");
                     // The pole length is sent in metres with three decimals and a '.' separator
                     // whatever the user's culture, so 1.8 is sent as "1.800". The pole height box
                     // allows 1.5 to 2.5 m in steps of 0.2.
-                    var command3 = string.Format(CultureInfo.InvariantCulture, "SET,SENSOR.POLE_LEN,{0:F3}", height);
-                    _nmeaReader.Send(command1);
-                    _nmeaReader.Send(command2);
-                    _nmeaReader.Send(command3);
+                    _nmeaReader.Send(string.Format(CultureInfo.InvariantCulture, "SET,SENSOR.POLE_LEN,{0:F3}", height));
                     // Сигнализируем о готовности записи
                     this.UI(() =>
                     {
@@ -436,34 +432,23 @@ namespace TiltManager
 
                 case SendCommands.SETNTRIP:
                     // Имя точки доступа GPRS
-                    var command4 = "SET,NETWORK.APN," + txtNameAPN.Text;
-                    _nmeaReader.Send(command4);
+                    _nmeaReader.Send("SET,NETWORK.APN," + txtNameAPN.Text);
                     // The link is disconnected before the caster parameters are written and
                     // reconnected after them. Moving a parameter after the reconnect would leave
                     // it out of the restarted connection.
-                    var command5 = $"SET,DEVICE.CUR_DATALINK,NETWORK";
-                    _nmeaReader.Send(command5);
-                    var command6 = $"SET,NETWORK.DISCONNECT";
-                    _nmeaReader.Send(command6);
-                    var command7 = $"SET,NETWORK.MODE,NTRIP";
-                    _nmeaReader.Send(command7);
-                    var command8 = $"SET,NETWORK.ADDR," + txtCasterIPDomain.Text;
-                    _nmeaReader.Send(command8);
+                    _nmeaReader.Send("SET,DEVICE.CUR_DATALINK,NETWORK");
+                    _nmeaReader.Send("SET,NETWORK.DISCONNECT");
+                    _nmeaReader.Send("SET,NETWORK.MODE,NTRIP");
+                    _nmeaReader.Send("SET,NETWORK.ADDR," + txtCasterIPDomain.Text);
                     // The port box limits the value to 1..65535, and F0 sends it without decimals,
                     // for example "2101".
-                    var command9 = string.Format(CultureInfo.InvariantCulture, "SET,NETWORK.PORT,{0:F0}", nudCasterPort.Value);
-                    _nmeaReader.Send(command9);
-                    var command10 = $"SET,NETWORK.MOUNTPOINT," + txtCasterMountpoint.Text;
-                    _nmeaReader.Send(command10);
-                    var command11 = $"SET,NETWORK.MOUNTPOINTUSERPASS," + Settings.CasterUserPassword;
-                    _nmeaReader.Send(command11);
+                    _nmeaReader.Send(string.Format(CultureInfo.InvariantCulture, "SET,NETWORK.PORT,{0:F0}", nudCasterPort.Value));
+                    _nmeaReader.Send("SET,NETWORK.MOUNTPOINT," + txtCasterMountpoint.Text);
+                    _nmeaReader.Send("SET,NETWORK.MOUNTPOINTUSERPASS," + Settings.CasterUserPassword);
                     // A GGA choice of "none" or no selection sends a period of 0.
-                    var command12 = $"SET,NETWORK.UPLOADGGA,{GetUploadGGA():F0}";
-                    _nmeaReader.Send(command12);
-                    var command13 = $"SET,NETWORK.AUTO_CONNECT,YES";
-                    _nmeaReader.Send(command13);
-                    var command14 = $"SET,NETWORK.RECONNECT";
-                    _nmeaReader.Send(command14);
+                    _nmeaReader.Send($"SET,NETWORK.UPLOADGGA,{GetUploadGGA():F0}");
+                    _nmeaReader.Send("SET,NETWORK.AUTO_CONNECT,YES");
+                    _nmeaReader.Send("SET,NETWORK.RECONNECT");
                     // Сигнализируем о готовности записи
                     this.UI(() =>
                     {
@@ -594,12 +579,11 @@ namespace TiltManager
 
                     case "DEVICE.ANT_HEIGHT":
                         // $GNC,GET,DEVICE.ANT_HEIGHT,OK,1400
-                        if (Double.TryParse(gnssSentence.Slices[4], out Double ant_height))
+                        if (Double.TryParse(gnssSentence.Slices[4], out Double antennaHeight))
                         {
                             // The receiver reports the height in millimetres, so 1400 becomes 1.4
                             // m.
-                            Double antenna_height = ant_height / 1000d;
-                            Settings.PoleHeight = antenna_height;
+                            Settings.PoleHeight = antennaHeight / 1000d;
                         }
                         break;
 

@@ -73,9 +73,7 @@ namespace TiltManager
             // device queries.
             if (_initStatus == InitStatus.Waiting) _initStatus = InitStatus.ReceiveData;
 
-            var nmeaSentence = e.NmeaSentence;
-
-            if (nmeaSentence is GnssSentence gnssSentence)
+            if (e.NmeaSentence is GnssSentence gnssSentence)
             {
                 // Only successful GET replies are used; the value is taken from the fifth field of
                 // the reply.
